@@ -1,0 +1,18 @@
+using System.Windows;
+using System.Windows.Controls;
+
+using SGExtendedGUI.Model;
+
+namespace SGExtendedGUI.Menu
+{
+    public partial class ToolBarUserControl : UserControl
+    {
+        /// <summary>
+        /// Toolbar with an empty layout root and no behaviour of its own.
+        /// </summary>
+        public ToolBarUserControl()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+
+namespace SafetyManagers.DeviceManager.Driver
+{
+    /// <summary>
+    /// Carries no message or inner exception; callers tell the case apart by its type alone.
+    /// </summary>
+    public class AlreadyDisconnectedException : Exception
+    {
+        public AlreadyDisconnectedException() : base()
+        {
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace SafetyManagers.SafetySystemManager
+{
+    public class SafetySystemConfigurationNotAvailableException : ApplicationException
+    {
+        public SafetySystemConfigurationNotAvailableException() : base()
+        {
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace SafetyManagers.UserManager
+{
+    public class NewUserPasswordNotValidException : ApplicationException
+    {
+        public NewUserPasswordNotValidException() : base()
+        {
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace SafetyManagers.UserManager
+{
+    public class NoUserLoginException : ApplicationException
+    {
+        public NoUserLoginException() : base()
+        {
+        }
+    }
+}
