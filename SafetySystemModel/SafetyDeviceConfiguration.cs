@@ -1,0 +1,9 @@
+namespace SafetySystemModel
+{
+    /// <summary>
+    /// The configuration of a safety device.
+    /// </summary>
+    public class SafetyDeviceConfiguration
+    {
+    }
+}

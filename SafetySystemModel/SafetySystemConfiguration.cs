@@ -1,0 +1,9 @@
+namespace SafetySystemModel
+{
+    /// <summary>
+    /// The configuration of a safety system.
+    /// </summary>
+    public class SafetySystemConfiguration
+    {
+    }
+}

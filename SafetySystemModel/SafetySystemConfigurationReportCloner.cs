@@ -1,0 +1,9 @@
+namespace SafetySystemModel
+{
+    /// <summary>
+    /// The cloning report of a safety system.
+    /// </summary>
+    public class SafetySystemConfigurationReportCloner
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace SafetySystemModel
+{
+    /// <summary>
+    /// The log of a safety system.
+    /// </summary>
+    public class SafetySystemLogRepository
+    {
+    }
+}
