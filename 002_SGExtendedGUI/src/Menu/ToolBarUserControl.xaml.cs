@@ -1,8 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 
-using SGExtendedGUI.Model;
-
 namespace SGExtendedGUI.Menu
 {
     public partial class ToolBarUserControl : UserControl

@@ -46,7 +46,7 @@ namespace SGExtendedGUI.Views
                 // A failed read only shows a message and does not stop the dialog. The loop below
                 // still runs over whatever CascadeDevices holds, and the old password field is set
                 // from that.
-                if (CSafetyCommunicationManager.Instance.DriverCommands.readSafetySystemConfiguration(out rcrResult) != CommandResult.CommandOk_DriverResultOk)
+                if (CSafetyCommunicationManager.Instance.DriverCommands.readSafetySystemConfiguration(out rcrResult) != CommandResult.COMMAND_OK)
                 {
                     if (CSafetyCommunicationManager.Instance.DriverCommands.ConnectedSafetySystem.CascadeDevices.Count > 1)
                     {

@@ -2,17 +2,11 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using UIController;
-using SGExtendedGUI.Navigation;
-using SGExtendedGUI.Views.CommonUserControls;
 using System.Windows.Threading;
-using SGExtendedGUI.ViewModels.SafetyDevicesViewModels;
 using System.Windows.Media.Animation;
 using UIController.ViewModels.JobConfigurationMode;
-using UIController.ViewModels.ProgressDialogViewModels;
 using SafetySystemModel;
 using SG4E.SG4ELightCurtainModel;
-using SgUiCommonClasses.Resources.CustomComponents;
-using Utilities.Dialog;
 using Localization;
 using SafetyManagers.CommunicationManager;
 
