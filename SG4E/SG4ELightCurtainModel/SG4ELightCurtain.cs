@@ -9,6 +9,11 @@ namespace SG4E.SG4ELightCurtainModel
     public class SG4ELightCurtain : SafetyDevice
     {
         /// <summary>
+        /// The number of beams.
+        /// </summary>
+        protected int beamsNumber;
+
+        /// <summary>
         /// Initializes an instance of the <see cref="SG4E.SG4ELightCurtainModel.SG4ELightCurtain"/> class.
         /// </summary>
         /// <param name="resolution">The resolution in mm.</param>
@@ -20,6 +25,16 @@ namespace SG4E.SG4ELightCurtainModel
         public SG4ELightCurtain(byte resolution, byte mmPerModule, int beamsNumber, byte beamsPerModule, SerialNumber serialNumber, SoftwareVersion firmwareVersion)
             : base(new ModelID(SG4EModelIDNaming.GetDeviceName(resolution, mmPerModule, beamsNumber, beamsPerModule), SG4ESafetySystem.SERIES_ID), serialNumber, firmwareVersion)
         {
+            this.beamsNumber = beamsNumber;
+        }
+
+        /// <summary>
+        /// Returns the number of beams.
+        /// </summary>
+        /// <value>The number of beams.</value>
+        public int getBeamsNumber()
+        {
+            return this.beamsNumber;
         }
     }
 }

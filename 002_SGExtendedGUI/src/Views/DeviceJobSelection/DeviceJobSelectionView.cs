@@ -107,6 +107,9 @@ namespace SGExtendedGUI.Views.DeviceJobSelection {
                 , UIController.ViewModels.MainWindow.MainWindowViewModel _mainWindowViewModel
                 , SafetySystemModel.User _user) {
             this.InitializeComponent();
+            this.OnlineDevicesList.MouseDoubleClick += new MouseButtonEventHandler(this.onDevicesListMouseDoubleClick);
+            this.DeviceSelectionList.MouseDoubleClick += new MouseButtonEventHandler(this.onDevicesTreeMouseDoubleClick);
+            this.DeviceSelectionList.SelectedItemChanged += new RoutedPropertyChangedEventHandler<object>(this.DeviceSelectionList_SelectedItemChanged);
             _viewModel = new UIController.ViewModels.DeviceJobSelection.DeviceJobSelectionViewModel(isSimulatorListVisible, isMonitorModeSelected, 
                     isConfigurationModeLoaded, isReportsManagementModeLoaded, isLogManagementModeLoaded
                     , _mainWindowViewModel, Dispatcher, _user);
