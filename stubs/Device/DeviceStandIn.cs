@@ -45,6 +45,7 @@ namespace Stubs
         private uint sspid;
         private UdpClient udpClient;
         private Thread thread;
+        private volatile bool stopped;
 
         public DeviceStandIn(bool cloner, List<StandInLightCurtain> lightCurtains)
         {
@@ -86,13 +87,14 @@ namespace Stubs
 
         public void Dispose()
         {
+            stopped = true;
             udpClient.Close();
             thread.Join();
         }
 
         private void serve()
         {
-            while (true)
+            while (!stopped)
             {
                 IPEndPoint from = null;
                 byte[] request;
@@ -101,6 +103,10 @@ namespace Stubs
                     request = udpClient.Receive(ref from);
                 }
                 catch (Exception e) when (e is SocketException || e is ObjectDisposedException)
+                {
+                    return;
+                }
+                if (stopped)
                 {
                     return;
                 }
