@@ -26,7 +26,7 @@ namespace Tests
         }
 
         [Fact]
-        public void WriteReportCommandProgramsTheConnectedSystemAndTellsTheCaptions()
+        public void WriteReportCommandProgramsTheConnectedSystemTellsTheCaptionsAndReportsARefusal()
         {
             CSafetyCommunicationManager manager = CSafetyCommunicationManager.Instance;
             using (CommunicationTests.StartDevice("14,150,64,8,3.0"))
@@ -58,6 +58,14 @@ namespace Tests
                     ReadConfigurationResult read;
                     Assert.Equal(CommandResult.COMMAND_OK, manager.DriverCommands.readSafetySystemConfiguration(out read));
                     Assert.IsNotType<SG4EConfigurationBCM>(system.CascadeDevices[0].getConfiguration());
+                    Assert.Null(events[1].Comunicazione_b());
+
+                    system.CascadeDevices[0].OldPassword = "wrong";
+                    ended.Reset();
+                    viewModel.WriteReportCommand.Execute(null);
+
+                    Assert.True(ended.Wait(10000));
+                    Assert.Contains(system.CascadeDevices[0].SerialNumber.getSerialNumber(), events[3].Comunicazione_b());
                 }
                 finally
                 {

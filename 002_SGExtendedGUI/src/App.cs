@@ -3,6 +3,7 @@ using System.Globalization;
 using System.IO;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Data;
 using Localization;
 using SafetyManagers;
 using SafetyManagers.CommunicationManager;
@@ -56,11 +57,14 @@ namespace SGExtendedGUI
             ToolBarUserControl toolBar = new ToolBarUserControl();
             DockPanel.SetDock(toolBar, Dock.Top);
             content.Children.Add(toolBar);
+            MainWindowViewModel mainWindowViewModel = new MainWindowViewModel();
             ProgrammingRightPanelUserControl programmingPanel = new ProgrammingRightPanelUserControl();
             programmingPanel.DataContext = new JobConfigurationModeViewModel();
+            programmingPanel.SetBinding(UIElement.VisibilityProperty, new Binding("IsProgrammingPanelVisible")
+                { Source = mainWindowViewModel, Converter = new BooleanToVisibilityConverter() });
             DockPanel.SetDock(programmingPanel, Dock.Right);
             content.Children.Add(programmingPanel);
-            content.Children.Add(new DeviceJobSelectionView(true, false, false, false, false, new MainWindowViewModel(),
+            content.Children.Add(new DeviceJobSelectionView(true, false, false, false, false, mainWindowViewModel,
                 SafetyManagers.UserManager.UserManager.Instance.CurrentUser));
 
             ShutdownMode = ShutdownMode.OnMainWindowClose;

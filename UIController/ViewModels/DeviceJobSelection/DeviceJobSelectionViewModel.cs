@@ -15,6 +15,7 @@ using SG4E;
 using SG4E.SG4ELightCurtainModel;
 using SG4E.ViewModels;
 using SG4EBrand;
+using UIController.ViewModels.JobConfigurationMode;
 using UIController.ViewModels.MainWindow;
 
 namespace UIController.ViewModels.DeviceJobSelection
@@ -29,6 +30,7 @@ namespace UIController.ViewModels.DeviceJobSelection
         private const int SIMULATOR_MAX_MODULES = 12;
 
         private User _user;
+        private MainWindowViewModel _mainWindowViewModel;
         private DispatcherTimer _refreshTimer;
         private SG4ESelectionViewModel _selectionViewModel = new SG4ESelectionViewModel();
         private SG4ESafetySystem _simulatedSafetySystem = new SG4ESafetySystem(null, false);
@@ -49,6 +51,7 @@ namespace UIController.ViewModels.DeviceJobSelection
         {
             IsSimulatorListVisible = isSimulatorListVisible;
             _user = user;
+            _mainWindowViewModel = mainWindowViewModel;
             SimulatorModels = new Dictionary<string, List<ModelID>>
             {
                 { SG4EGroupResolutionNaming.getResolution14Name(), simulatorModels(14, 8) },
@@ -60,6 +63,7 @@ namespace UIController.ViewModels.DeviceJobSelection
             ShowOnlineDevicesPanelCommand = new RelayCommand(() => IsOnlineDevicesPanelHidden = false);
             ScanForDevicesCommand = new RelayCommand(() => CSafetyCommunicationManager.Instance.asynchronousDiscoveryCommand());
             EraseConfigurationCommand = new RelayCommand(eraseConfiguration);
+            SelectedDeviceNextCommand = new RelayCommand(() => _mainWindowViewModel.IsProgrammingPanelVisible = true);
 
             CSafetyCommunicationManager.Instance.startDiscovery();
             _refreshTimer = new DispatcherTimer(TimeSpan.FromSeconds(1), DispatcherPriority.Background, (sender, e) => refreshOnlineDevices(), dispatcher);
@@ -130,6 +134,11 @@ namespace UIController.ViewModels.DeviceJobSelection
         public RelayCommand ScanForDevicesCommand { get; private set; }
 
         public RelayCommand EraseConfigurationCommand { get; private set; }
+
+        /// <summary>
+        /// Shows the programming panel for the connected online system.
+        /// </summary>
+        public RelayCommand SelectedDeviceNextCommand { get; private set; }
         #endregion
 
         public T FindAnchestor<T>(DependencyObject current) where T : DependencyObject
@@ -142,17 +151,24 @@ namespace UIController.ViewModels.DeviceJobSelection
         }
 
         /// <summary>
-        /// Connects to the system with the screen's user and shows it in the middle panel.
+        /// Connects to the system with the screen's user and shows it in the middle panel; a failed
+        /// connect is reported and returns false. The programming panel hides until Next.
         /// </summary>
-        public void setSafetySystemFromNetwork(SafetySystem safetySystem)
+        public bool setSafetySystemFromNetwork(SafetySystem safetySystem)
         {
+            _mainWindowViewModel.IsProgrammingPanelVisible = false;
             if (CSafetyCommunicationManager.Instance.IsConnected)
             {
                 CSafetyCommunicationManager.Instance.disconnect();
             }
-            CSafetyCommunicationManager.Instance.connect(safetySystem, _user);
+            if (CSafetyCommunicationManager.Instance.connect(safetySystem, _user) == CommandResult.COMMAND_FAILED)
+            {
+                showMessage(JobConfigurationModeViewModel.describeFailure(CommandResult.COMMAND_FAILED, null, "MessageBox.ConnectFailed"), "MessageBox.ConnectFailed.Title");
+                return false;
+            }
             _isSafetySystemFromNetwork = true;
             _selectionViewModel.CurrentSafetySystem = safetySystem;
+            return true;
         }
 
         /// <summary>
@@ -203,12 +219,17 @@ namespace UIController.ViewModels.DeviceJobSelection
 
         private void eraseConfiguration()
         {
-            if (CSafetyCommunicationManager.Instance.DriverCommands.eraseSafetySystemConfiguration() == CommandResult.COMMAND_REJECTED)
+            string failure = JobConfigurationModeViewModel.describeFailure(CSafetyCommunicationManager.Instance.DriverCommands.eraseSafetySystemConfiguration(),
+                "MessageBox.EraseConfigurationRejected", "MessageBox.EraseConfigurationFailed");
+            if (failure != null)
             {
-                string message = LanguageDictionary.CurrentDictionary.Translate<string>("MessageBox.EraseConfigurationRejected", "Content");
-                string title = LanguageDictionary.CurrentDictionary.Translate<string>("MessageBox.EraseConfigurationRejected.Title", "Content");
-                MessageBox.Show(message, title);
+                showMessage(failure, "MessageBox.EraseConfigurationRejected.Title");
             }
+        }
+
+        private void showMessage(string message, string titleKey)
+        {
+            MessageBox.Show(message, LanguageDictionary.CurrentDictionary.Translate<string>(titleKey, "Content"));
         }
     }
 }

@@ -20,7 +20,8 @@ namespace UIController.ViewModels.JobConfigurationMode
         public pulsante Pulsante { get; private set; }
 
         /// <summary>
-        /// The caption of the button.
+        /// The caption of the button; for TerminaWriteCommand, the report of a write that did not
+        /// succeed, or null.
         /// </summary>
         public string Comunicazione_b()
         {

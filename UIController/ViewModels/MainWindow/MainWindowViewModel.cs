@@ -7,5 +7,15 @@ namespace UIController.ViewModels.MainWindow
     /// </summary>
     public class MainWindowViewModel : ViewModelBase
     {
+        private bool _isProgrammingPanelVisible;
+
+        /// <summary>
+        /// Set by Next for the connected online system; choosing another system clears it.
+        /// </summary>
+        public bool IsProgrammingPanelVisible
+        {
+            get { return _isProgrammingPanelVisible; }
+            set { Set(ref _isProgrammingPanelVisible, value); }
+        }
     }
 }

@@ -324,8 +324,8 @@ namespace SGExtendedGUI.Views.DeviceJobSelection {
             SafetySystemModel.ModelID modelID = devicesListBox.SelectedItem as SafetySystemModel.ModelID;
             if (onlineDevice != null) {
                 if (onlineDevice.IsOnline) {
-                    _viewModel.setSafetySystemFromNetwork(onlineDevice as SafetySystemModel.SafetySystem);
-                    (DropPlaceholder.DataContext as UIController.ViewModels.DeviceJobSelection.UserControls.OnlineDeviceDropContainerViewModel).IsPopulatedWithData = true;
+                    bool connected = _viewModel.setSafetySystemFromNetwork(onlineDevice as SafetySystemModel.SafetySystem);
+                    (DropPlaceholder.DataContext as UIController.ViewModels.DeviceJobSelection.UserControls.OnlineDeviceDropContainerViewModel).IsPopulatedWithData = connected;
                     (DropPlaceholder.DataContext as UIController.ViewModels.DeviceJobSelection.UserControls.OnlineDeviceDropContainerViewModel).DataContextObject = onlineDevice;
                 }
             }

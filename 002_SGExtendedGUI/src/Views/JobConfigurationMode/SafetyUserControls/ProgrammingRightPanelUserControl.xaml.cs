@@ -17,6 +17,8 @@ namespace SGExtendedGUI.Views.JobConfigurationMode.SafetyUserControls
         public ProgrammingRightPanelUserControl()
         {
             InitializeComponent();
+            // The captions from the start are those that the end of a write gives back.
+            OnComunicazione(this, new ComunicazioneEventArgs(ComunicazioneEventArgs.pulsante.TerminaWriteCommand, null));
         }
         /// <summary>
         /// Handles the write-report click: decides whether the configuration password is needed,
@@ -79,9 +81,8 @@ namespace SGExtendedGUI.Views.JobConfigurationMode.SafetyUserControls
             if (authResult)
             {
                 JobConfigurationModeViewModel jcmvm = (JobConfigurationModeViewModel)DataContext;
-                // The handler is added on every successful click and never removed here, so
-                // repeated writes add more subscriptions and each update runs once per
-                // subscription.
+                // Removed first, so that repeated writes keep one subscription.
+                jcmvm.InviaComunicazione -= new JobConfigurationModeViewModel.ComunicazioneEventHandler(OnComunicazione);
                 jcmvm.InviaComunicazione += new JobConfigurationModeViewModel.ComunicazioneEventHandler(OnComunicazione);
                 jcmvm.WriteReportCommand.Execute(null);
             }
@@ -110,11 +111,14 @@ namespace SGExtendedGUI.Views.JobConfigurationMode.SafetyUserControls
             }
             else if (a.Pulsante == ComunicazioneEventArgs.pulsante.TerminaWriteCommand)
             {
-                // End of the write: all three buttons go back to their localized default captions.
+                // End of the write: all three buttons go back to their localized default captions,
+                // and a write that did not succeed is reported.
                 Dispatcher.Invoke(new Action(() => {
                     buttonWriteReport.Content = LanguageDictionary.CurrentDictionary.Translate<String>("Programming.Button.WriteReport", "Content");
                     AcceptReport.Content = LanguageDictionary.CurrentDictionary.Translate<String>("Programming.Button.AcceptReport", "Content");
                     RejectReport.Content = LanguageDictionary.CurrentDictionary.Translate<String>("Programming.Button.RejectReport", "Content");
+                    if (a.Comunicazione_b() != null)
+                        MessageBox.Show(a.Comunicazione_b(), LanguageDictionary.CurrentDictionary.Translate<String>("MessageBox.WriteReportFailed.Title", "Content"));
                 }));
             }
         }
