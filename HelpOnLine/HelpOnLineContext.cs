@@ -1,4 +1,6 @@
+using System;
 using System.Globalization;
+using System.IO;
 
 namespace HelpOnLine
 {
@@ -30,5 +32,13 @@ namespace HelpOnLine
         /// File name of the help page shown.
         /// </summary>
         public string SourceUriFileName { get; set; }
+
+        /// <summary>
+        /// File address of the help page: Help/culture name/SourceUriFileName beside the program.
+        /// </summary>
+        public Uri SourceUri
+        {
+            get { return new Uri(Path.Combine(AppContext.BaseDirectory, "Help", Culture.Name, SourceUriFileName)); }
+        }
     }
 }
