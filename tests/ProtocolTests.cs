@@ -95,13 +95,15 @@ namespace Tests
         }
 
         [Fact]
-        public void InvalidPasswordDescribesBothSerialsAndOldPassword()
+        public void InvalidPasswordIsAProtocolExceptionAndDescribesBothSerialsButNotTheOldPassword()
         {
-            string text = new SafetyProtocolInvalidPassword(new SerialNumber("D-1"), new SerialNumber("LC-2"), "secret").ToString();
+            SafetyProtocolInvalidPassword invalidPassword = new SafetyProtocolInvalidPassword(new SerialNumber("D-1"), new SerialNumber("LC-2"), "secret");
+            string text = invalidPassword.ToString();
 
+            Assert.IsAssignableFrom<SafetyProtocolException>(invalidPassword);
             Assert.Contains("Dongle S/N = D-1", text);
             Assert.Contains("Light Curtain S/N = LC-2", text);
-            Assert.Contains("Wrong Old Password = secret", text);
+            Assert.DoesNotContain("secret", text);
         }
     }
 }

@@ -66,6 +66,7 @@ namespace Tests
 
                     Assert.True(ended.Wait(10000));
                     Assert.Contains(system.CascadeDevices[0].SerialNumber.getSerialNumber(), events[3].Comunicazione_b());
+                    Assert.DoesNotContain("wrong", events[3].Comunicazione_b());
                 }
                 finally
                 {

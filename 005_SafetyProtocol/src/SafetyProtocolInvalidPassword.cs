@@ -6,7 +6,7 @@ namespace SafetyProtocol
     /// Provides additional information to exceptions that may occur
     /// while the GUI sends commands which change the device password to the connected device.
     /// </summary>
-    public class SafetyProtocolInvalidPassword
+    public class SafetyProtocolInvalidPassword : SafetyProtocolException
     {
         public SerialNumber DongleID { get; set; }
         public SerialNumber LCID { get; set; }
@@ -21,13 +21,12 @@ namespace SafetyProtocol
 
         public override string ToString()
         {
-            // Both serial numbers must be non-null, or ToString throws. The old password text is
-            // included as plain text in the output.
+            // Both serial numbers must be non-null, or ToString throws. The old password is left out
+            // of the output.
             return base.ToString() + System.Environment.NewLine +
                 "Additional Informations: " +
                 "Dongle S/N = " + this.DongleID.getSerialNumber() + ", " +
-                "Light Curtain S/N = " + this.LCID.getSerialNumber() + ", " +
-                "Wrong Old Password = " + this.OldPassword;
+                "Light Curtain S/N = " + this.LCID.getSerialNumber();
         }
     }
 }
