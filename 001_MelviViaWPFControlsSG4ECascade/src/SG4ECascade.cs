@@ -147,6 +147,7 @@ namespace MelviVia.WPFControls.SG4ECascade
             if (_items == null || _items.Count == 0)
             {
                 ScallingFactor = 1;
+                return;
             }
 
             foreach (LightCurtain _lightCurtain in _items)
@@ -159,9 +160,8 @@ namespace MelviVia.WPFControls.SG4ECascade
                     _newScallingFactor = (_lightCurtain.BeamNumber * _lightCurtain.BeamHeightPixel + _curtainHeadHeight + _curtainHeadBottomHeight) / 30;
                 }
             }
-            // The result never drops below the requested factor, since the larger of the two is
-            // kept.
-            double _res = scallingFactor < _newScallingFactor ? _newScallingFactor : scallingFactor;
+            // The smaller of the two is kept, so that no item is scaled below 30 units.
+            double _res = scallingFactor > _newScallingFactor ? _newScallingFactor : scallingFactor;
             // On primary screens 768 pixels high or less, the factor is capped at 2.22. For
             // example, a requested 3.0 becomes 2.22, while 2.0 is left as it is.
             if (SystemParameters.PrimaryScreenHeight <= 768 && _res >= 2.22)
