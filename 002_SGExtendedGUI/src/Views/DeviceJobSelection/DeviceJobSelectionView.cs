@@ -359,7 +359,7 @@ namespace SGExtendedGUI.Views.DeviceJobSelection {
         private void EraseButton_Click(object sender, RoutedEventArgs e) {            
             bool changeSettings = false;
             if (!SafetyManagers.CommunicationManager.CSafetyCommunicationManager.Instance.DriverCommands.ConnectedSafetySystem.isCloner()) {
-                SG4E.ViewModels.SG4ESelectionViewModel VM = (_viewModel.MiddlePanelContainerContent as SG4E.Views.SG4ESelectionMiddlePanel)._viewModel;
+                SG4E.ViewModels.SG4ESelectionViewModel VM = (_viewModel.MiddlePanelContainerContent as SG4E.Views.SG4ESelectionMiddlePanel)?._viewModel;
                 if (VM != null && VM.LightCurtains != null && VM.LightCurtains.Any()) {
                     bool isRequiredFW = true, setBCM = true;
                     foreach (MelviVia.WPFControls.SG4ECascade.LightCurtain lc in VM.LightCurtains) {
