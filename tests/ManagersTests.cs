@@ -20,6 +20,22 @@ namespace Tests
         {
             public static bool Enabled { set { logEnabled = value; } }
 
+            /// <summary>
+            /// Closes the log and holds its file, so that the next Instance cannot open it.
+            /// </summary>
+            public static FileStream Hold()
+            {
+                logFileStream.Dispose();
+                logFileStream = null;
+                _instance = null;
+                return new FileStream(logFileName, FileMode.Open, FileAccess.Read, FileShare.None);
+            }
+
+            public static void Release()
+            {
+                _instance = null;
+            }
+
             public static string Read()
             {
                 using (StreamReader reader = new StreamReader(new FileStream(logFileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
@@ -49,10 +65,17 @@ namespace Tests
             LogAccess.Enabled = false;
             LogManager.Instance.persistentAndVolatileLog(disabledLine);
             LogAccess.Enabled = true;
+            string heldLine = Guid.NewGuid().ToString();
+            using (LogAccess.Hold())
+            {
+                LogManager.Instance.persistentAndVolatileLog(heldLine);
+            }
+            LogAccess.Release();
 
             string log = LogAccess.Read();
             Assert.Matches(@"\[[^\]]+\]: " + enabledLine, log);
             Assert.DoesNotContain(disabledLine, log);
+            Assert.DoesNotContain(heldLine, log);
         }
 
         [Fact]

@@ -53,8 +53,8 @@ namespace SafetyManagers
                         }
                     }
 
-                    // If opening fails the error is swallowed and logFileStream stays null, so a
-                    // later write with logging enabled throws.
+                    // If opening fails the error is swallowed and logFileStream stays null, so
+                    // lines are not written to the file.
                     try
                     {
                         logFileStream = new FileInfo(logFileName).AppendText();
@@ -117,10 +117,10 @@ namespace SafetyManagers
         {
             // Each line is prefixed with the local time in the current culture's format, for
             // example "[01/02/2024 10:15:00]: text".
-            logFileStream.WriteLine("[" + DateTime.Now.ToString() + "]: " + info);
+            logFileStream?.WriteLine("[" + DateTime.Now.ToString() + "]: " + info);
             // Flushed on every line so entries survive a crash, at the cost of a disk write per
             // entry.
-            logFileStream.Flush();
+            logFileStream?.Flush();
         }
     }
 }
