@@ -51,40 +51,37 @@ namespace SafetyProtocol
         /// <returns>The remaining part of the source byte array is returned.</returns>
         public override byte[] Parse(byte[] sourceArray, out Object item)
         {
-            byte[] parsedArray;
-            byte[] remainingByteArray;
+            byte[] remainderArray;
+            byte[] consumedByteArray;
 
             // The subblock parses only the plain copy. Its returned remainder starts with the
             // complement copy.
-            parsedArray = messageSubBlock.Parse(sourceArray, out item);
+            remainderArray = messageSubBlock.Parse(sourceArray, out item);
 
-            // Despite its name, this holds the bytes the subblock consumed, which are the first N
-            // bytes of the source. For example, a 2-byte length gives N = 2.
-            remainingByteArray = sourceArray.ToList().GetRange(0, sourceArray.Length - parsedArray.Length).ToArray();
+            // The bytes the subblock consumed, which are the first N bytes of the source. For
+            // example, a 2-byte length gives N = 2.
+            consumedByteArray = sourceArray.ToList().GetRange(0, sourceArray.Length - remainderArray.Length).ToArray();
 
 			byte complementByte;
-
-			MemoryStream readMStream = new MemoryStream(parsedArray);
-			BinaryReader readBR = new BinaryReader(readMStream);
 
 			MemoryStream msMStream = new MemoryStream();
 			BinaryWriter msBW = new BinaryWriter(msMStream);
 
 			// Fewer remaining bytes than consumed bytes means the complement copy cannot be
 			// present.
-			if (parsedArray.Length < remainingByteArray.Length)
+			if (remainderArray.Length < consumedByteArray.Length)
 			{
 				throw new SafetyProtocolDifferentSubBlocksException();
 			}
 
-			for (int i = 0; i < parsedArray.Length; i++)
+			for (int i = 0; i < remainderArray.Length; i++)
 			{
 				// The first N bytes of the remainder must be the complement of the consumed bytes.
 				// Any mismatch rejects the item.
-				if (i < remainingByteArray.Length)
+				if (i < consumedByteArray.Length)
 				{
-					complementByte = (byte)~parsedArray[i];
-					if (complementByte != remainingByteArray[i])
+					complementByte = (byte)~remainderArray[i];
+					if (complementByte != consumedByteArray[i])
 					{
 						throw new SafetyProtocolDifferentSubBlocksException();
 					}
@@ -92,14 +89,12 @@ namespace SafetyProtocol
 				else
 				{
 					// Bytes past the complement copy are returned as the new remainder.
-					msBW.Write(parsedArray[i]);
+					msBW.Write(remainderArray[i]);
 				}
 			}
 
 			msBW.Close();
 			msMStream.Close();
-			readBR.Close();
-			readMStream.Close();
 
 			return msMStream.ToArray();
         }
