@@ -8,7 +8,7 @@ namespace SafetyProtocol
     public class Timestamp
     {
         /// <summary>The default timestamp.</summary>
-        protected const byte DEFAULT_TIMESTAMP = (byte)0;
+        protected const byte DEFAULT_TIMESTAMP = 0;
         /// <summary>The date time.</summary>
         protected DateTime dateTime;
 

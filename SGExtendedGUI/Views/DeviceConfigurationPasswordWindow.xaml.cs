@@ -73,8 +73,7 @@ namespace SGExtendedGUI.Views
                     // the same value.
                     if (isEraseConfigurationDialog && device is SG4ELightCurtain)
                     {
-                        SG4ELightCurtain lightcurtain = (SG4ELightCurtain)device;
-                        if (lightcurtain.getConfiguration() != null && CSafetyCommunicationManager.Instance.DriverCommands.ConnectedSafetySystem is SG4ESafetySystem)
+                        if (device.getConfiguration() != null && CSafetyCommunicationManager.Instance.DriverCommands.ConnectedSafetySystem is SG4ESafetySystem)
                         {
                             SG4ESafetySystem safetysystem = (SG4ESafetySystem)CSafetyCommunicationManager.Instance.DriverCommands.ConnectedSafetySystem;
                             _viewModel.AddSSPID(safetysystem.SafetySystemProgrammingId);

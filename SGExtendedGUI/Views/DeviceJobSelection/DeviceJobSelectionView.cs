@@ -363,14 +363,14 @@ namespace SGExtendedGUI.Views.DeviceJobSelection {
                 if (VM != null && VM.LightCurtains != null && VM.LightCurtains.Any()) {
                     bool isRequiredFW = true, setBCM = true;
                     foreach (MelviVia.WPFControls.SG4ECascade.LightCurtain lc in VM.LightCurtains) {
-                        if (((FrameworkElement) lc).Tag is  SG4E.SG4ELightCurtainModel.SG4ELightCurtain) {
-                            SafetySystemModel.SoftwareVersion fw = ((SafetySystemModel.SafetyDevice)((FrameworkElement)lc).Tag as SG4E.SG4ELightCurtainModel.SG4ELightCurtain).FirmwareVersion;
+                        if (lc.Tag is SG4E.SG4ELightCurtainModel.SG4ELightCurtain) {
+                            SafetySystemModel.SoftwareVersion fw = ((SafetySystemModel.SafetyDevice)lc.Tag).FirmwareVersion;
                             if (fw.OlderThan(SafetyManagers.CommunicationManager.CSafetyCommunicationManager.Instance.ConfigurationProtectionEnabledLCFWVersion)) {
                                 isRequiredFW = false;
                             }
                         }
-                        if (((FrameworkElement) lc).Tag is SafetySystemModel.SafetyDevice) {
-                            SafetySystemModel.SafetyDevice mod = (SafetySystemModel.SafetyDevice)((FrameworkElement)lc).Tag;
+                        if (lc.Tag is SafetySystemModel.SafetyDevice) {
+                            SafetySystemModel.SafetyDevice mod = (SafetySystemModel.SafetyDevice)lc.Tag;
                             if (!(mod.getConfiguration() is SG4E.SG4ELightCurtainModel.SG4EConfigurationBCM)) {
                                 setBCM = false;
                             }
@@ -451,7 +451,7 @@ namespace SGExtendedGUI.Views.DeviceJobSelection {
         }
 
         private void DeviceSelectionList_SelectedItemChanged(object sender, RoutedPropertyChangedEventArgs<object> e) {
-            _viewModel.SelectedSimulatorModel = e.NewValue is SafetySystemModel.ModelID ? (e.NewValue as SafetySystemModel.ModelID) : null;
+            _viewModel.SelectedSimulatorModel = e.NewValue as SafetySystemModel.ModelID;
             if (_viewModel.MiddlePanelContainerContent is SG4E.Views.SG4ESelectionMiddlePanel) {
                 SG4E.ViewModels.SG4ESelectionViewModel VM = (_viewModel.MiddlePanelContainerContent as SG4E.Views.SG4ESelectionMiddlePanel)._viewModel;
                 if (VM != null && VM.LightCurtains != null && VM.LightCurtains.Any()) {
@@ -459,8 +459,8 @@ namespace SGExtendedGUI.Views.DeviceJobSelection {
                         if (_viewModel.SelectedSimulatorModel == null) {
                             lc.IsHiglighted = false;
                         } else {
-                            if (((FrameworkElement) lc).Tag is  SG4E.SG4ELightCurtainModel.SG4ELightCurtain) {
-                                SafetySystemModel.ModelID mod = ((SafetySystemModel.SafetyDevice)((FrameworkElement)lc).Tag as SG4E.SG4ELightCurtainModel.SG4ELightCurtain).getModelID();
+                            if (lc.Tag is SG4E.SG4ELightCurtainModel.SG4ELightCurtain) {
+                                SafetySystemModel.ModelID mod = ((SafetySystemModel.SafetyDevice)lc.Tag).getModelID();
                                 lc.IsHiglighted = mod.Name == _viewModel.SelectedSimulatorModel.Name && mod.getSeriesID() == _viewModel.SelectedSimulatorModel.getSeriesID();
                             } else {
                                 lc.IsHiglighted = false;

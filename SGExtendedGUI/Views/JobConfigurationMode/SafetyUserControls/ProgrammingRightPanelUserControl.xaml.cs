@@ -36,7 +36,7 @@ namespace SGExtendedGUI.Views.JobConfigurationMode.SafetyUserControls
                 {
                     if (device is SG4ELightCurtain)
                     {
-                        SoftwareVersion sv = (device as SG4ELightCurtain).FirmwareVersion;
+                        SoftwareVersion sv = device.FirmwareVersion;
                         if (sv.OlderThan(CSafetyCommunicationManager.Instance.ConfigurationProtectionEnabledLCFWVersion)) 
                             //Software version < NON MODIFICARE I VALORI DEI SOFTWARE
                         {
