@@ -16,7 +16,7 @@ namespace Tests
         [Fact]
         public void PasswordViewModelGivesTheCrc32OfTextAndTakesHexEntriesAsTheCrc()
         {
-            DeviceConfigurationPasswordViewModel viewModel = new DeviceConfigurationPasswordViewModel(0xFFFFFFFF);
+            DeviceConfigurationPasswordViewModel viewModel = new DeviceConfigurationPasswordViewModel(SG4EDriver.PASSWORD_CRC_SEED);
 
             viewModel.NewPassword = "123456789";
             viewModel.OldPassword = "0x1a2b3c4d";

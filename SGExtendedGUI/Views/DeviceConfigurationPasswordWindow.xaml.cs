@@ -31,9 +31,9 @@ namespace SGExtendedGUI.Views
         {
             InitializeComponent();
 
-            // The value handed to the view model is fixed here and does not depend on the
-            // connected system or on the arguments.
-            _viewModel = new DeviceConfigurationPasswordViewModel(0xFFFFFFFF);
+            // The password CRC32 seed handed to the view model is the SG4E driver's; it does not
+            // depend on the connected system or on the arguments.
+            _viewModel = new DeviceConfigurationPasswordViewModel(SG4EDriver.PASSWORD_CRC_SEED);
             this.DataContext = _viewModel;
 
             _viewModel.IsEraseConfigurationDialog = isEraseConfigurationDialog;
