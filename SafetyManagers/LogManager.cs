@@ -31,13 +31,9 @@ namespace SafetyManagers
             {
                 if (_instance == null)
                 {
-                    // The common data path is computed but the log is always written under the
-                    // local data folder.
-                    String logFilePathCommon = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), ReflectionUtilities.getCompanyAttribute(Assembly.GetEntryAssembly()), ReflectionUtilities.getProductAtribute(Assembly.GetEntryAssembly()));
-                    String logFilePathLocal = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), ReflectionUtilities.getCompanyAttribute(Assembly.GetEntryAssembly()), ReflectionUtilities.getProductAtribute(Assembly.GetEntryAssembly()));
-                    String logFileName_ = Path.Combine(logFilePathLocal, SafetyManagers.LogManager.logFileName);
-                    logFilePath = logFilePathLocal;
-                    logFileName = logFileName_;
+                    // The log is written under the local data folder.
+                    logFilePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), ReflectionUtilities.getCompanyAttribute(Assembly.GetEntryAssembly()), ReflectionUtilities.getProductAtribute(Assembly.GetEntryAssembly()));
+                    logFileName = Path.Combine(logFilePath, logFileName);
 
                     _instance = new LogManager();
 
