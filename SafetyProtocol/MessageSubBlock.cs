@@ -132,7 +132,7 @@ namespace SafetyProtocol
             // to mStream.
             currentStream.Close();
 
-            return mStream.ToArray();;
+            return mStream.ToArray();
         }
     }
 }

@@ -234,7 +234,7 @@ namespace SGExtendedGUI.Views.DeviceJobSelection {
                 RightSecondColumn.MaxWidth = double.MaxValue;
             } else {
                 double perRightColumnRequest = 250 / windowWidth;
-                double perCentralColumnRequest = (actualMidWidth - 0 - 220) / windowWidth;
+                double perCentralColumnRequest = (actualMidWidth - 220) / windowWidth;
                 double perLeftColumnRequest = actualLeftWidth / windowWidth;
                 
                 RightFirstColumn.Width = new GridLength(1, GridUnitType.Auto);

@@ -60,7 +60,7 @@ namespace SafetyManagers.DeviceManager.Driver
         #region configurationPasswordCloningAndLastModified
 
         /// <summary>
-        /// Abilita l'utilizzootuser della protezione della password in Configurazione del Cloning 
+        /// Abilita l'utilizzo della protezione della password in Configurazione del Cloning 
         /// File e tutte le altre componenti che dipendono dalla password di configurazione. I nuovi 
         /// comandi di impostazione del LastModified sulle configurazioni sono abilitate dalla versione 
         /// 3 in su di questo firmware.
@@ -75,7 +75,7 @@ namespace SafetyManagers.DeviceManager.Driver
         void SetConfigurationProtectionEnabledDongleFWVersion(SoftwareVersion version);
 
         /// <summary>
-        /// Abilita l'utilizzootuser della protezione della password in Configurazione del Cloning 
+        /// Abilita l'utilizzo della protezione della password in Configurazione del Cloning 
         /// File e tutte le altre componenti che dipendono dalla password di configurazione. I nuovi 
         /// comandi di impostazione del LastModified sulle configurazioni sono abilitate dalla versione 
         /// 3 in su di questo firmware.
